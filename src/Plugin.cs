@@ -86,7 +86,6 @@ namespace MellaTor.Plugins.Dralevo
 
         public IPluginInitializationResult DelayedInitialization()
         {
-            string message = Resources.PluginFailedToInitializeMessage;
             IPluginInitializationResult result = new PluginInitializationResult();
             result.Plugin = this;
 
@@ -115,7 +114,7 @@ namespace MellaTor.Plugins.Dralevo
                 // On failure nothing after this block runs: no partner handlers, no timer
                 // callback, no panel and no completion notice. Dispose still unsubscribes them,
                 // which is harmless for handlers never added.
-                result.Exception = new PluginInitializationException(message, exception);
+                result.Exception = new PluginInitializationException(Resources.PluginFailedToInitializeMessage, exception);
 
                 return result;
             }
@@ -223,12 +222,12 @@ namespace MellaTor.Plugins.Dralevo
         /// </summary>
         private static Style CloneStyle(Style styleToClone)
         {
-            Style s = new Style();
+            Style clonedStyle = new Style();
             foreach (Setter setter in styleToClone.Setters)
             {
-                s.Setters.Add(new Setter() { Property = setter.Property, Value = setter.Value });
+                clonedStyle.Setters.Add(new Setter() { Property = setter.Property, Value = setter.Value });
             }
-            return s;
+            return clonedStyle;
         }
 
         public void Dispose()
